@@ -17,15 +17,13 @@ public class ClassCanvasScore : MonoBehaviour {
 		textFinalInfo = transform.Find ("textFinalInfo").gameObject.GetComponent<Text> ();
 	}
 
-	// Use this for initialization
-	void Start () {
+	// Each time the results show
+	void OnEnable () {
 
 		// Hides the in-game UI while results show.
 		refControlGame.scrSetInterfazShow (false);
 
-		// Integer math runs before the cast: 250 points gives 250*100/1000 = 25, and 1234 gives
-		// 123; the fraction is already lost.
-		textFinalInfo.text = "Salvaste el " + ((float)(refControlGame.scrGetPoints () * 100 / 1000)).ToString () + "% de las abejas";
+		textFinalInfo.text = "Salvaste el " + ((float)refControlGame.scrGetPoints () * 100 / 1000).ToString () + "% de las abejas";
 	}
 	
 	// Update is called once per frame

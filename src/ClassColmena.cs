@@ -38,6 +38,7 @@ public class ClassColmena : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "tagSpider") {
 			AudioSource 	awake    = 	    sndColmena.GetComponent<AudioSource>();
+			awake.Play();
 		}
 	}
 
@@ -46,6 +47,8 @@ public class ClassColmena : MonoBehaviour
     {
         if (collision.gameObject.tag == "tagSpider")
         {
+            scrUpdateColor();
+            spriteRenderer.color = colorAlarm;
         }
     }
 

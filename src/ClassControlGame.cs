@@ -154,6 +154,7 @@ public class ClassControlGame : MonoBehaviour {
 		lifes --;
 		if(lifes <= 0){
 			scrUpdateAchivementScore ();
+			FindObjectOfType<ClassAnalitycsSetup> ().scrGameOver (points);
 
 			scrSetInterfazShow (false);
 			objCanvasScore.SetActive (true);

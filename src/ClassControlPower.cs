@@ -43,6 +43,7 @@ public class ClassControlPower : MonoBehaviour {
 
 			powerActivate = 0.0f;
 			scrUpdatePowerSlider ();
+			FindObjectOfType<ClassAnalitycsSetup> ().scrUsePower (refControlGame.scrGetPoints () , refControlGame.scrGetLifes ());
 
 			//para cada columna
 			float row = cameraWidth/3.0f;

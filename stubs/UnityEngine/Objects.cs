@@ -35,7 +35,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Removes the object at the end of the frame once argT seconds of game time have passed.
+		/// Removes the object at the end of the frame once t seconds of game time have passed.
 		/// </summary>
 		public static void Destroy(Object obj, float t) {
 			Engine.Destroy((GameObject)obj, t);

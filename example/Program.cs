@@ -165,10 +165,12 @@ public static class Program {
 		// The interface
 		GameObject objContainer = scrCanvas("hud" , null);
 		controlGame.refContainer = objContainer;
-		scrCanvas("textScore" , objContainer).AddComponent<Text>();
-		objContainer.transform.Find("textScore").gameObject.AddComponent<ClassCanvas>();
-		scrCanvas("textLifes" , objContainer).AddComponent<Text>();
-		objContainer.transform.Find("textLifes").gameObject.AddComponent<ClassCanvasTextLifes>();
+		GameObject objScore = scrCanvas("textScore" , objContainer);
+		objScore.AddComponent<Text>();
+		objScore.AddComponent<ClassCanvas>();
+		GameObject objLifes = scrCanvas("textLifes" , objContainer);
+		objLifes.AddComponent<Text>();
+		objLifes.AddComponent<ClassCanvasTextLifes>();
 		controlPower.refSlider = scrCanvas("powerSlider" , objContainer).AddComponent<Image>();
 
 		GameObject objPowerButton = scrCanvas("buttonPower" , null);

@@ -84,9 +84,7 @@ namespace UnityEngine {
 		/// A touch: OnMouseDown to the scripts of the active collider under the world point.
 		/// </summary>
 		public static void Tap(Vector2 point) {
-			Collider2D hit = Physics2D.Colliders(~0).Where(c => Vector2.Distance(c.transform.position, point) <= c.radius)
-				.OrderBy(c => Vector2.Distance(c.transform.position, point)).FirstOrDefault();
-			hit?.gameObject.Send("OnMouseDown");
+			Physics2D.OverlapCircle(point, 0.0f, ~0)?.gameObject.Send("OnMouseDown");
 		}
 
 		internal static void Destroy(GameObject obj, float t) {

@@ -14,10 +14,6 @@ namespace UnityEngine {
 			this.y = y;
 		}
 
-		public static Vector2 zero {
-			get { return new Vector2(0.0f, 0.0f); }
-		}
-
 		public static float Distance(Vector2 a, Vector2 b) {
 			return MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
 		}

@@ -191,6 +191,8 @@ public class ClassControlGame : MonoBehaviour {
 		lifes = 3;
 		circleCount = 0;
 		gameSpeed = 0;
+		gameSpeedCount = 0;
+		gameSpeedSeno = 0;
 
 		refControlLvl.scrSetGameLvl (0);
 		// The level and XP threshold must be reset together, or level-ups start from the wrong
@@ -225,6 +227,8 @@ public class ClassControlGame : MonoBehaviour {
 		lifes = 3;
 		circleCount = 0;
 		gameSpeed = 0;
+		gameSpeedCount = 0;
+		gameSpeedSeno = 0;
 
 		refControlLvl.scrSetGameLvl (0);
 		refControlLvl.scrSetGameLvlXpNext(6.0f);

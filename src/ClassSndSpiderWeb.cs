@@ -9,14 +9,13 @@ public class ClassSndSpiderWeb : MonoBehaviour {
 
 	void Awake(){
 		audioSource = GetComponent<AudioSource>();
-		// Pitch between 0.8 and 1.2 keeps repeated sounds from matching; the clip length used
-		// below ignores pitch.
+		// Pitch between 0.8 and 1.2 keeps repeated sounds from matching.
 		audioSource.pitch = Random.Range(0.8f , 1.2f);
 	}
 
 	// Use this for initialization
 	void Start () {
-		Destroy(this.gameObject , audioSource.clip.length);
+		Destroy(this.gameObject , audioSource.clip.length / audioSource.pitch);
 	}
 	
 	// Update is called once per frame

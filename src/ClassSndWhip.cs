@@ -14,9 +14,8 @@ public class ClassSndWhip : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Removed after the clip's length at normal pitch, which can cut off a clip that plays
-		// below pitch 1.0.
-		Destroy(this.gameObject , audioSource.clip.length);
+		// Removed after the clip's length at its pitch.
+		Destroy(this.gameObject , audioSource.clip.length / audioSource.pitch);
 	}
 	
 	// Update is called once per frame

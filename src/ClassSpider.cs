@@ -48,8 +48,8 @@ public class ClassSpider : MonoBehaviour {
 	}
 
 	private void OnCollisionEnter2D(Collision2D collision2D){
-		if(action == 0 && collision2D.gameObject.GetComponent<ClassColmena>() != null){
-			// Stays on the hive until it dies.
+		if(action == 0 && refControlGame.scrGetLifes() > 0 && collision2D.gameObject.GetComponent<ClassColmena>() != null){
+			// Stays on the hive until it dies; once the game is over, a spider no longer bites.
 			action = 1;
 			refControlGame.scrLifeRest();
 		}

@@ -132,8 +132,10 @@ public class GameTests {
 		Assert.Contains("Analytics event gameOver: points=" + points , log.ToString());
 		Run("frames 60");
 		Assert.Empty(Spiders);
+		Assert.Single(log.ToString().Split('\n') , l => l.StartsWith("Analytics event gameOver"));
 
 		Assert.Contains("score 0 lives x3 level 0 power 0.600 shown: hud" , Run("click Restart"));
+		Assert.Equal(0.000001f , Game.gameSpeedCount);
 		Game.points = 1234;
 		FramesUntil(() => canvasScore.activeSelf , 3000);
 		string text = Find("textFinalInfo").GetComponent<Text>().text;
@@ -178,6 +180,7 @@ public class GameTests {
 		Game.points = 5;
 		Run("click Pause");
 		Assert.Contains("score 0 lives x3" , Run("click Restart"));
+		Assert.Equal(0.000001f , Game.gameSpeedCount);
 		Assert.Empty(Spiders);
 		Run("click Pause");
 		Assert.StartsWith("scene sceneTitle" , Run("click Home"));

@@ -24,8 +24,6 @@ public class ClassAnalitycsSetup : MonoBehaviour {
 	/// </summary>
 	public void scrUsePower(float argPoints , int argLifes){
 
-		string cur_event = "usePower";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
 		dic.Add("points" , argPoints);
@@ -33,7 +31,7 @@ public class ClassAnalitycsSetup : MonoBehaviour {
 
 		// The event name and its parameter keys must stay stable, or dashboards split the data
 		// into new series.
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("usePower" , dic);
 
 		Debug.Log("Analitycs/usePower");
 	}
@@ -43,13 +41,11 @@ public class ClassAnalitycsSetup : MonoBehaviour {
 	/// </summary>
 	public void scrGameOver(float argPoints ){
 
-		string cur_event = "gameOver";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
 		dic.Add("points" , argPoints );
 
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("gameOver" , dic);
 
 		Debug.Log("Analitycs/GameOver");
 	}
@@ -59,13 +55,11 @@ public class ClassAnalitycsSetup : MonoBehaviour {
 	/// </summary>
 	public void scrShowScore(float argView){
 
-		string cur_event = "showScore";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
 		dic.Add("showScore" , argView );
 
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("showScore" , dic);
 
 		Debug.Log("Analitycs/showScore");
 	}
@@ -75,13 +69,11 @@ public class ClassAnalitycsSetup : MonoBehaviour {
 	/// </summary>
 	public void scrShowAchivements(float argView){
 
-		string cur_event = "showAchivements";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
 		dic.Add("showAchivements" , argView );
 
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("showAchivements" , dic);
 
 		Debug.Log("Analitycs/ShowAchivements");
 	}
@@ -91,26 +83,22 @@ public class ClassAnalitycsSetup : MonoBehaviour {
 	/// </summary>
 	public void scrUserPauseGame(){
 
-		string cur_event = "userPauseGame";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
-		dic.Add("userPauseGame" , (float) 1.0f );
+		dic.Add("userPauseGame" , 1.0f );
 
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("userPauseGame" , dic);
 
 		Debug.Log("Analitycs/userPauseGame");
 	}
 
 	public void scrUserGoHome(){
 
-		string cur_event = "userGoHome";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
-		dic.Add("userGoHome" , (float) 1.0f );
+		dic.Add("userGoHome" , 1.0f );
 
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("userGoHome" , dic);
 
 		Debug.Log("Analitycs/UserGoHome");
 	}
@@ -121,26 +109,22 @@ public class ClassAnalitycsSetup : MonoBehaviour {
 	/// </summary>
 	public void scrUserRestartGame(){
 
-		string cur_event = "userRestartGame";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
-		dic.Add("userRestartGame" , (float) 1.0f );
+		dic.Add("userRestartGame" , 1.0f );
 
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("userRestartGame" , dic);
 
 		Debug.Log("Analitycs/restartGameScore");
 	}
 
 	public void scrUserRestartGamePause(){
 
-		string cur_event = "userRestartGamePause";
-
 		Dictionary<string,System.Object> dic = new Dictionary<string,System.Object>();
 
-		dic.Add("userRestartGamePause" , (float) 1.0f );
+		dic.Add("userRestartGamePause" , 1.0f );
 
-		Analytics.CustomEvent(cur_event , dic);
+		Analytics.CustomEvent("userRestartGamePause" , dic);
 
 		Debug.Log("Analitycs/restartGamePause");
 	}

@@ -37,8 +37,7 @@ public class ClassColmena : MonoBehaviour
 	void  OnCollisionEnter2D (Collision2D collision)
 	{
 		if (collision.gameObject.tag == "tagSpider") {
-			AudioSource 	awake    = 	    sndColmena.GetComponent<AudioSource>();
-			awake.Play();
+			sndColmena.GetComponent<AudioSource>().Play();
 		}
 	}
 
@@ -56,8 +55,7 @@ public class ClassColmena : MonoBehaviour
     void  OnCollisionExit2D (Collision2D collision)
 	{
 		if (collision.gameObject.tag == "tagSpider") {
-			AudioSource 	awake     = 	        sndColmena.GetComponent<AudioSource>();
-			    			awake.Stop();
+			sndColmena.GetComponent<AudioSource>().Stop();
             // Clears the alarm tint when the spider leaves.
             spriteRenderer.color = Color.white;
         }

@@ -268,11 +268,11 @@ public class ClassControlGame : MonoBehaviour {
 			}else{
 				
 				float rand = Random.Range(0.0f , 0.5f);
-				GameObject spiderL = (GameObject) Instantiate(prefabSpiderGreen , new Vector3(Random.Range (-2.5f , -1.0f) , 5.0f + rand , 0.0f) , 
+				Instantiate(prefabSpiderGreen , new Vector3(Random.Range (-2.5f , -1.0f) , 5.0f + rand , 0.0f) , 
 					Quaternion.Euler(0.0f , 180.0f , 0.0f));
 
 				rand = Random.Range(0.0f , 2.0f);
-				GameObject spiderR = (GameObject) Instantiate(prefabSpiderGreen , new Vector3(Random.Range (1.0f , 2.5f) , 5.0f + rand , 0.0f) , 
+				Instantiate(prefabSpiderGreen , new Vector3(Random.Range (1.0f , 2.5f) , 5.0f + rand , 0.0f) , 
 					Quaternion.Euler(0.0f , 180.0f , 0.0f));
 
 				// Each level cuts 14 frames: level 0 waits 150, level 5 waits 80; from level 11
@@ -285,10 +285,10 @@ public class ClassControlGame : MonoBehaviour {
 
 	private void  scrCreateSpidersTutorial(){
 		if(tutorial){
-			GameObject spiderL = (GameObject) Instantiate(prefabSpiderGreen , new Vector3(Random.Range (-2.5f , -1.0f) , Random.Range(-1.5f , 1.5f) , 0.0f) , 
+			Instantiate(prefabSpiderGreen , new Vector3(Random.Range (-2.5f , -1.0f) , Random.Range(-1.5f , 1.5f) , 0.0f) , 
 				Quaternion.Euler(0.0f , 180.0f , 0.0f));
 
-			GameObject spiderR = (GameObject) Instantiate(prefabSpiderGreen , new Vector3(Random.Range (1.0f , 2.5f) , Random.Range(-1.5f , 1.5f) , 0.0f) , 
+			Instantiate(prefabSpiderGreen , new Vector3(Random.Range (1.0f , 2.5f) , Random.Range(-1.5f , 1.5f) , 0.0f) , 
 				Quaternion.Euler(0.0f , 180.0f , 0.0f));
 
 			refTutorialText.SetActive(true);

@@ -68,8 +68,8 @@ public class ClassControlLvl : MonoBehaviour {
 	{
 
 		// Spawned at the world origin.
-		GameObject textScore = (GameObject) Instantiate (prefabTextLvlUp , new Vector3(0.0f , 0.0f , 0.0f) , Quaternion.identity);
-		ClassTextLvlUp cTextlvlUp = textScore.GetComponent<ClassTextLvlUp> ();
+		GameObject textLvlUp = (GameObject) Instantiate (prefabTextLvlUp , new Vector3(0.0f , 0.0f , 0.0f) , Quaternion.identity);
+		ClassTextLvlUp cTextlvlUp = textLvlUp.GetComponent<ClassTextLvlUp> ();
 
 		cTextlvlUp.scrSetAtributes (argText);
     }

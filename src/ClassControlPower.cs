@@ -46,13 +46,13 @@ public class ClassControlPower : MonoBehaviour {
 			FindObjectOfType<ClassAnalitycsSetup> ().scrUsePower (refControlGame.scrGetPoints () , refControlGame.scrGetLifes ());
 
 			//para cada columna
-			float row = cameraWidth/3.0f;
+			float columnWidth = cameraWidth/3.0f;
 
 			// Five bees at columns -2 to 2.
 			for (int ii = -2;ii<3;ii++) {
 				// Spawns just below the bottom edge; the sine of 36*|ii| in radians gives a small
 				// fixed height offset per column.
-				Instantiate(prefabPowerBee , new Vector3 (row*ii, -Camera.main.orthographicSize - 0.5f - Mathf.Sin(Mathf.Abs(36*ii)) * 0.4f,0.0f) , Quaternion.Euler(0.0f , 0.0f , 90.0f));
+				Instantiate(prefabPowerBee , new Vector3 (columnWidth*ii, -Camera.main.orthographicSize - 0.5f - Mathf.Sin(Mathf.Abs(36*ii)) * 0.4f,0.0f) , Quaternion.Euler(0.0f , 0.0f , 90.0f));
 			}
 
 		}
@@ -82,10 +82,10 @@ public class ClassControlPower : MonoBehaviour {
 	    {
 	        // Visible half-width equals the aspect ratio times orthographic size, e.g. 16:9 at
 	        // size 6 gives about 10.67.
-	        float radio = (float)Screen.width / (float)Screen.height;
+	        float ratio = (float)Screen.width / Screen.height;
 	        float v_height = Camera.main.orthographicSize;
 
-	        cameraWidth = (radio * v_height);
+	        cameraWidth = (ratio * v_height);
 		Debug.Log ("Ancho camera : " + cameraWidth.ToString ());
 	    }
 

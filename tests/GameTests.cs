@@ -10,7 +10,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job of the game, played through the start's scenes, buttons and typed commands.
+/// What the game does, played through the start's scenes, buttons and typed commands.
 /// </summary>
 public class GameTests {
 
